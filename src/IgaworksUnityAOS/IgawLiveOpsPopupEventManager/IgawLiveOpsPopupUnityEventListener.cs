@@ -1,0 +1,8 @@
+namespace IgaworksUnityAOS.IgawLiveOpsPopupEventManager
+{
+    interface IgawLiveOpsPopupUnityEventListener
+    {
+        void onPopupClick();
+        void onCancelPopupBtnClick();
+    }
+}

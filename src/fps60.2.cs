@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class fps60 : MonoBehaviour {
+	void Start () {
+		Application.targetFrameRate = 60;
+	}
+	
+	void Update () {
+	
+	}
+}
