@@ -66,6 +66,7 @@ public class DataTableManager : MonoBehaviour {
         MADUtils.CSVLoad(csv_Weapon[1], AddDictionaryRefWeapon2);
         MADUtils.CSVLoad(csv_Weapon[2], AddDictionaryRefWeapon3);
         MADUtils.CSVLoad(csv_Weapon[3], AddDictionaryRefWeapon4);
+        refWeapon = refWeapon_1;
 
         MADUtils.CSVLoad(csv_Language, AddDictionaryRefLanguage);
         MADUtils.CSVLoad(csv_InforText, AddDictionaryRefInforText);

@@ -21,9 +21,37 @@ static class World
         IgaworksUnityAOS.IgaworksUnityPluginAOS.calls.Clear();
     }
 
-    public static T Make<T>(string name = null) where T : Component
+    /// <summary>A script on a new object, its inspector fields set before Awake, as a scene loads it.</summary>
+    public static T Make<T>(Action<T> set = null, string name = null) where T : Component
     {
-        return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+        var go = new GameObject(name ?? typeof(T).Name);
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        set?.Invoke(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    public static TextAsset Csv(string name)
+    {
+        return new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", name + ".csv")));
+    }
+
+    /// <summary>The boot objects of the first scene: save, tables and the rules service, started.</summary>
+    public static DataTableManager Boot()
+    {
+        Make<DataManager>(d => d.ThisScene = "1_Start");
+        DataTableManager tables = Make<DataTableManager>(t =>
+        {
+            t.csv_Weapon = new[] { Csv("RefWeapon_1"), Csv("RefWeapon_2"), Csv("RefWeapon_3"), Csv("RefWeapon_4") };
+            t.csv_Skin = Csv("RefSkin");
+            t.csv_Language = Csv("RefLanguage");
+            t.csv_InforText = Csv("RefInforText");
+        });
+        Make<DataBaseScript>();
+        Make<LV_Manager>();
+        UnityHost.Step();
+        return tables;
     }
 
     public static T Add<T>(this GameObject go, Action<T> set) where T : Component
@@ -36,8 +64,7 @@ static class World
     /// <summary>DataManager started in its own scene, as the first scene holds it.</summary>
     public static DataManager Data(string scene = "1_Start")
     {
-        DataManager dm = Make<DataManager>();
-        dm.ThisScene = scene;
+        DataManager dm = Make<DataManager>(d => d.ThisScene = scene);
         UnityHost.Step();
         return dm;
     }
@@ -50,8 +77,9 @@ static class World
         else c.gameObject.SendMessage(message, value);
     }
 
-    public static UILabel Label(string name = "Label") { return Make<UILabel>(name); }
-    public static UISprite Sprite(string name = "Sprite") { return Make<UISprite>(name); }
+    public static UILabel Label(string name = "Label") { return Make<UILabel>(null, name); }
+    public static UISprite Sprite(string name = "Sprite") { return Make<UISprite>(null, name); }
+    public static UISlider Slider() { return Make<UISlider>(); }
     public static GameObject Ob(string name = "Ob") { return new GameObject(name); }
 
     public static bool Logged(string text) { return UnityHost.Logs.Any(l => l.Contains(text)); }
