@@ -69,6 +69,61 @@ static class World
         return dm;
     }
 
+    /// <summary>The managers that scenes reach through instance: sound and messages, music, frames, social.</summary>
+    public static EffectManager Managers()
+    {
+        var clips = Enumerable.Range(0, 10).Select(i => new AudioClip { name = "clip" + i }).ToArray();
+        var messages = Enumerable.Range(0, 6).Select(i =>
+        {
+            GameObject p = UnityHost.Prefab("Msg" + i);
+            p.AddComponent<Label_Message>().Label_This = p.AddComponent<UILabel>();
+            p.AddComponent<Des_Sec>();
+            return p;
+        }).ToArray();
+        EffectManager effects = Make<EffectManager>(e => { e.gameObject.AddComponent<AudioSource>(); e.AudioSound_ = clips; e.SystemMessageOb = messages; });
+        Make<BGM_MANAGER>(b => b.thisaudio = b.gameObject.AddComponent<AudioSource>());
+        Make<FrameManager>();
+        Make<SocialManager>(s =>
+        {
+            s.Str_Mission = Ids("M", 3); s.Str_S = Ids("S", 4); s.Str_E = Ids("E", 3);
+            s.Str_B = Ids("B", 1); s.Str_Etc = Ids("X", 2); s.Str_ACHEIVE = Ids("A", 14);
+        });
+        UnityHost.Step();
+        return effects;
+    }
+
+    static string[] Ids(string prefix, int n) { return Enumerable.Range(0, n).Select(i => prefix + i).ToArray(); }
+
+    /// <summary>The text of the system message on screen, or null.</summary>
+    public static string Message()
+    {
+        return Enumerable.Range(0, 6).Select(i => GameObject.Find("Msg" + i + "(Clone)")).Where(g => g != null)
+            .Select(g => g.GetComponent<UILabel>().text).LastOrDefault();
+    }
+
+    /// <summary>Clips played through EffectManager.AudioPlay, by index.</summary>
+    public static int[] Sounds()
+    {
+        EffectManager e = EffectManager.instance;
+        return e.GetComponent<AudioSource>().oneShots.Select(c => Array.IndexOf(e.AudioSound_, c)).ToArray();
+    }
+
+    /// <summary>Every public GameObject field of <paramref name="script"/> gets a hidden object named after it.</summary>
+    public static void Panels(Component script)
+    {
+        foreach (var f in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
+        {
+            var panel = new GameObject(f.Name);
+            panel.SetActive(false);
+            f.SetValue(script, panel);
+        }
+    }
+
+    public static string[] Active(Component script, params string[] names)
+    {
+        return names.Where(n => ((GameObject)script.GetType().GetField(n).GetValue(script)).activeSelf).ToArray();
+    }
+
     public static DataManager.GameData Game { get { return Singleton<DataManager>.Instance.gameData; } }
 
     public static void Send(this Component c, string message, object value = null)

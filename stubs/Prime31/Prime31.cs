@@ -61,8 +61,8 @@ namespace Prime31
         public static void showAchievements() { shown.Add("achievements"); }
         public static void showLeaderboards() { shown.Add("leaderboards"); }
         public static void showLeaderboard(string id) { shown.Add(id); }
-        public static void submitScore(string id, long score, string tag) { if (signedIn) scores.Add(new KeyValuePair<string, long>(id, score)); }
-        public static void unlockAchievement(string id, bool showsCompletion) { if (signedIn) achievements.Add(id); }
+        public static void submitScore(string id, long score, string tag) { scores.Add(new KeyValuePair<string, long>(id, score)); }
+        public static void unlockAchievement(string id, bool showsCompletion) { achievements.Add(id); }
         public static void saveSnapshot(string name, bool createIfMissing, byte[] data, string description, GPGSnapshotConflictPolicy policy)
         {
             if (signedIn) snapshots[name] = data;

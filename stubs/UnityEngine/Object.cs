@@ -81,7 +81,8 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         public int layer;
-        internal bool activeSelf = true, keepOnLoad, inScene = true;
+        internal bool keepOnLoad, inScene = true;
+        public bool activeSelf { get; internal set; } = true;
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; private set; }
 
