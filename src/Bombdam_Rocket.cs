@@ -12,7 +12,7 @@ public class Bombdam_Rocket : MonoBehaviour {
 	{
 		if(other.tag == "Enemy")
 		{
-			other.gameObject.SendMessage("Hit", damage);
+			other.gameObject.SendMessage("OnHit_Bomb", damage);
 		}
 	}
 	

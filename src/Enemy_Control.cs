@@ -297,7 +297,7 @@ public class Enemy_Control : MonoBehaviour {
 	
 	
 	
-	void GETDAMAGE_BOMB(int dam_)
+	void OnHit_Bomb(int dam_)
 	{
 		if(!Death)
 		{
@@ -306,7 +306,7 @@ public class Enemy_Control : MonoBehaviour {
 	}
 	
 	//[0] dam [1] knockpower
-	void GETDAMAGE_BOMB_KNOCK(int[] dam_)
+	void OnHit_Bomb_Knock(int[] dam_)
 	{
 		if(!Death)
 		{

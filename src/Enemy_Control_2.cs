@@ -466,7 +466,7 @@ public class Enemy_Control_2 : MonoBehaviour {
         StartCoroutine("Damaged_RGB");
     }
 
-    void GETDAMAGE_BOMB(int dam_)
+    void OnHit_Bomb(int dam_)
     {
         if (!Death)
         {
@@ -474,7 +474,7 @@ public class Enemy_Control_2 : MonoBehaviour {
         }
     }
 
-    void GETDAMAGE_BOMB_KNOCK(int[] dam_)
+    void OnHit_Bomb_Knock(int[] dam_)
     {
         if (!Death)
         {

@@ -108,15 +108,30 @@ static class World
         return e.GetComponent<AudioSource>().oneShots.Select(c => Array.IndexOf(e.AudioSound_, c)).ToArray();
     }
 
-    /// <summary>Every public GameObject field of <paramref name="script"/> gets a hidden object named after it.</summary>
+    static readonly Type[] Parts = { typeof(UILabel), typeof(UISprite), typeof(UISlider), typeof(UIScrollBar), typeof(Camera), typeof(Animator), typeof(Animation) };
+
+    /// <summary>As the scene's inspector would: each empty public object, widget or array of them in
+    /// <paramref name="script"/> gets new ones (objects hidden, arrays of eight), named after the field.</summary>
     public static void Panels(Component script)
     {
-        foreach (var f in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject)))
+        foreach (var f in script.GetType().GetFields().Where(f => !f.IsStatic))
         {
-            var panel = new GameObject(f.Name);
-            panel.SetActive(false);
-            f.SetValue(script, panel);
+            Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            if (t != typeof(GameObject) && !Parts.Contains(t)) continue;
+            if (!f.FieldType.IsArray) { if (f.GetValue(script) == null) f.SetValue(script, Part(t, f.Name)); continue; }
+            var arr = (Array)f.GetValue(script);
+            if (arr != null && arr.Length > 0 && arr.GetValue(0) != null) continue;
+            arr = Array.CreateInstance(t, Math.Max(8, arr?.Length ?? 0));
+            for (int i = 0; i < arr.Length; i++) arr.SetValue(Part(t, f.Name + i), i);
+            f.SetValue(script, arr);
         }
+    }
+
+    static object Part(Type t, string name)
+    {
+        var go = new GameObject(name);
+        if (t == typeof(GameObject)) { go.SetActive(false); return go; }
+        return go.AddComponent(t);
     }
 
     public static string[] Active(Component script, params string[] names)

@@ -49,6 +49,12 @@ namespace UnityEngine
             return new GameObject(name) { inScene = false };
         }
 
+        /// <summary>Every live component of type T in the running scene.</summary>
+        public static List<T> Live<T>()
+        {
+            return Engine.Live().SelectMany(g => g.components).Where(c => !c.destroyed).OfType<T>().ToList();
+        }
+
         public static void PressKey(KeyCode key) { Input.pressed.Add(key); }
         public static void ClickButton(string text) { GUI.clicked.Add(text); }
         public static void Seed(int seed) { Random.InitState(seed); }
@@ -250,7 +256,7 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            if (from is Behaviour fb) ((Behaviour)to).enabled = fb.enabled;
+            if (from is Behaviour fb) ((Behaviour)to).isEnabled = fb.isEnabled;
             for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     f.SetValue(to, Remap(f.GetValue(from), map));

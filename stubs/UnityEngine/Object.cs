@@ -53,7 +53,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
+        internal bool isEnabled = true;
         public bool enabled { get { return isEnabled; } set { isEnabled = value; if (go != null) Engine.Refresh(go); } }
         public bool isActiveAndEnabled { get { return isEnabled && go != null && go.activeInHierarchy; } }
     }
