@@ -49,7 +49,7 @@ static class Battle
     }
 
     /// <summary>A new game with the battle scene of <paramref name="mode"/>, started and one frame run.</summary>
-    public static Game_Script Scene(int mode = 0, int stage = 1, int difficulty = 0, Action<InGame_MapManager> map = null, bool testMode = false, Action<DataManager.GameData> save = null)
+    public static Game_Script Scene(int mode = 0, int stage = 1, int etc = 0, int difficulty = 0, Action<InGame_MapManager> map = null, bool testMode = false, Action<DataManager.GameData> save = null)
     {
         World.Reset();
         World.Boot();
@@ -58,6 +58,7 @@ static class Battle
         PlayerPrefs.SetInt("MODE_TYPE", mode);
         PlayerPrefs.SetInt("STAGE", stage);
         PlayerPrefs.SetInt("DIFFICULT", difficulty);
+        PlayerPrefs.SetInt("STAGE_ETC", etc);
         var clips = Enumerable.Range(0, 8).Select(i => new AudioClip { name = "fx" + i }).ToArray();
         World.Make<EffectManager_Ingame>(e =>
         {
@@ -336,5 +337,98 @@ public class BattleTests
 
         game = Battle.Scene(testMode: true);
         Assert.Equal(new[] { 100, 100, 4, 300 }, new[] { game.DAMAGE[0], Game_Script.Hp, game.GUNNUM_[1], (int)Game_Script.Bomb_Damage });
+    }
+
+    [Fact]
+    public void J21_OtherModes()
+    {
+        // Survival: spawns every interval up to the cap; a kill frees a slot; game over posts kills.
+        Game_Script game = Battle.Scene(mode: 1, etc: 2, map: m =>
+        {
+            var over = m.gameObject.AddComponent<SurvivalMode_>();
+            over.EnemyObject = new[] { Battle.Enemy(hp: 10) }; over.interval = 2; over.maxmonster = 3;
+        });
+        PlayGameServices.authenticate();
+        UnityHost.Run(7f);
+        Assert.Equal(3, Battle.Enemies().Length);
+        UnityHost.Run(2f);
+        Assert.Equal(3, InGame_MapManager.instance.NowMonsterNumber);
+        Battle.Enemies()[0].Send("OnHit_Bomb", 10);
+        Assert.Equal(2, InGame_MapManager.instance.NowMonsterNumber);
+        UnityHost.Run(2.1f);
+        Assert.Equal(3, Battle.Enemies().Length);
+        Game_Script.GameState = 9;
+        UnityHost.Step();
+        Assert.Equal(new[] { "GAME OVER", "1" }, new[] { game.Label_Result_Text.text, game.Label_Result_Killmon.text });
+        Assert.Equal(new[] { "S2" }, PlayGameServices.scores.Select(s => s.Key));
+
+        // Explore posts to boards 9..11; boss raid has no restart or next, and a clear posts its time.
+        game = Battle.Scene(mode: 2, etc: 1);
+        PlayGameServices.authenticate();
+        Game_Script.GameState = 9;
+        UnityHost.Step();
+        Assert.Equal("E1", PlayGameServices.scores.Single().Key);
+        game = Battle.Scene(mode: 3);
+        PlayGameServices.authenticate();
+        Assert.True(game.UI_BTN_RESTART.All(b => !b.activeSelf) && !game.Btn_Next.activeSelf);
+        UnityHost.Run(12.5f);
+        Game_Script.GameState = 10;
+        UnityHost.Step();
+        Assert.Equal(new[] { "B0" }, PlayGameServices.scores.Select(s => s.Key));
+        Assert.Equal(12, PlayGameServices.scores[0].Value);
+        game.Send("torestart");
+        Assert.Equal("15_Loading_togame_bossraid", Application.loadedLevelName);
+
+        // A boss changes phase from Phase_Ability as its hp falls; a seeing enemy fires its projectile.
+        Battle.Scene();
+        var p1 = new Enemy_Control_2.PhaseAbilty { p_speed = 4, p_bim = UnityHost.Prefab("Bim1") };
+        var p2 = new Enemy_Control_2.PhaseAbilty { p_speed = 8, p_bim = UnityHost.Prefab("Bim2") };
+        var boss = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = new[] { p1, p2 }; }))).GetComponent<Enemy_Control_2>();
+        UnityHost.Step();
+        foreach (var (hit, phase) in new[] { (40, 0), (10, 1), (25, 1), (5, 2) })
+        {
+            boss.Send("OnHit_Bomb", hit);
+            Assert.Equal((Enemy_Control_2.STATE_PHASE)phase, boss.phase);
+        }
+        Assert.Equal(new object[] { 8f, p2.p_bim, 20 }, new object[] { boss.GetComponent<NavMeshAgent>().speed, boss.bim, boss.hp });
+        var shooter = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy(100, sight: 100))).GetComponent<Enemy_Control_2>();
+        UnityHost.Run(2f);
+        Assert.Contains("Attack_E", shooter.playerani.triggers);
+        Assert.Equal(25, UnityHost.Live<Bim_Script>().First().damage);
+
+        // The survival spawner's first tier draws from MonsterOb 0..2, the next from 2..4.
+        var spawner = World.Make<SurvivalMode>(m =>
+        {
+            m.MonsterOb = Enumerable.Range(0, 20).Select(i => UnityHost.Prefab("Mon" + i)).ToArray();
+            m.Mon_Pos = new[] { World.Ob() }; m.Interval = 1; m.MaxMonsterNumber = 100;
+        });
+        UnityHost.Run(8.05f);
+        Assert.Equal(8, SurvivalMode.NowMonsterNumber);
+        Assert.All(Enumerable.Range(3, 17), i => Assert.Null(GameObject.Find("Mon" + i + "(Clone)")));
+        UnityHost.Run(1f);
+        Assert.Equal(9, SurvivalMode.NowMonsterNumber);
+
+        // The older enemy: hit, knock-back, death with gold, and the survival count.
+        GameObject old = UnityHost.Prefab("Old");
+        old.tag = "Enemy";
+        old.AddComponent<NavMeshAgent>(); old.AddComponent<Rigidbody>(); old.AddComponent<AudioSource>();
+        var oc = old.AddComponent<Enemy_Control>();
+        oc.hp = 50; oc.GetGold = 7; oc.playerani = old.AddComponent<Animator>(); oc.HpBar_Par = World.Ob(); oc.HpBar = World.Ob();
+        oc.Text_Pos = World.Ob(); oc.rgbob = new GameObject[0]; oc.col = new Collider[0];
+        var enemy = ((GameObject)UnityEngine.Object.Instantiate(old)).GetComponent<Enemy_Control>();
+        UnityHost.Step();
+        Game_Script.GameMode = 1;
+        Game_Script.GetGold = 0;
+        enemy.Send("OnHit_Bomb_Knock", new[] { 20, 300 });
+        Assert.Equal(30, enemy.hp);
+        Assert.False(enemy.GetComponent<Rigidbody>().isKinematic);
+        Assert.Equal(-300f, enemy.GetComponent<Rigidbody>().relativeForce.z);
+        UnityHost.Run(0.4f);
+        Assert.True(enemy.GetComponent<Rigidbody>().isKinematic);
+        enemy.Send("OnHit_Bomb", 30);
+        Assert.Equal(Enemy_Control.STATE_MON.DEATH, enemy.state);
+        Assert.Equal(new[] { 7, 8 }, new[] { Game_Script.GetGold, SurvivalMode.NowMonsterNumber });
+        enemy.Send("OnHit_Bomb", 30);
+        Assert.Equal(0, enemy.hp);
     }
 }
