@@ -83,6 +83,9 @@ static class World
         EffectManager effects = Make<EffectManager>(e => { e.gameObject.AddComponent<AudioSource>(); e.AudioSound_ = clips; e.SystemMessageOb = messages; });
         Make<BGM_MANAGER>(b => b.thisaudio = b.gameObject.AddComponent<AudioSource>());
         Make<FrameManager>();
+        Make<DebugManager>();
+        Make<RewardManager>();
+        Make<TrackingManager>();
         Make<SocialManager>(s =>
         {
             s.Str_Mission = Ids("M", 3); s.Str_S = Ids("S", 4); s.Str_E = Ids("E", 3);
