@@ -836,7 +836,7 @@ public class Game_Script : MonoBehaviour {
 		pos.z = 0.0f;
 		
 		POS_TEXT_BUBBLE.transform.position = pos;
-		effectTextCharacter.SendMessage("SetInforText", TextString,SendMessageOptions.DontRequireReceiver);
+		effectTextCharacter.SendMessage("SetDamageText", TextString,SendMessageOptions.DontRequireReceiver);
 		
 		// Parenting to the bubble anchor and zeroing local position puts the text at the bubble's
 		// spot. Reparenting to POS_EFCAM then keeps that world position.
