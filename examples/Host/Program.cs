@@ -39,7 +39,7 @@ static class Program
         load.Time_Next = 2;
         load.persent_bar = Make<UISlider>("persent_bar");
 
-        while (Application.loadedLevelName != "3_Lobby") UnityHost.Step(0.1f);
+        while (Application.loadedLevelName != "3_Lobby" && !UnityHost.QuitRequested) UnityHost.Step(0.1f);
         UnityHost.Step(0.1f);
 
         DataManager.GameData game = Singleton<DataManager>.Instance.gameData;

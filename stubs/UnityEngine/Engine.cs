@@ -84,7 +84,7 @@ namespace UnityEngine
             Engine.EndOfFrame();
         }
 
-        /// <summary>Steps frames of <paramref name="delta"/> seconds until <paramref name="seconds"/> of scaled time have passed.</summary>
+        /// <summary>Steps frames of <paramref name="delta"/> seconds until <paramref name="seconds"/> of the host's time have passed.</summary>
         public static void Run(float seconds, float delta = 0.1f)
         {
             for (float t = 0; t < seconds - 1e-4f; t += delta) Step(delta);
