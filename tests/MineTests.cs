@@ -57,5 +57,12 @@ public class MineTests
         Assert.Equal(new[] { "A13", "A13" }, PlayGameServices.achievements);
         Singleton<DataManager>.Instance.LoadData();
         Assert.Equal(80, World.Game.block_gray);
+
+        // Mined gems outlast a restart.
+        mine.Send("tostart");
+        UnityHost.Run(56f, 1f);
+        Assert.Equal(1, manager.GetGem);
+        UnityHost.Reset("10_Mine", keepPrefs: true);
+        Assert.Equal(1, MineManager.Instance.GetGem);
     }
 }

@@ -19,6 +19,9 @@ public class SaveTests
         Assert.Equal(1, PlayerPrefs.GetInt("autofire"));
         Assert.True(PlayerPrefsPro2.HasKey("gameData"));
         Assert.False(PlayerPrefs.HasKey("gameData"));
+        string stored = PlayerPrefs.GetString(System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("gameData"))));
+        Assert.NotEmpty(stored);
+        Assert.DoesNotContain("WeaponInven", stored);
 
         // Started in another scene: nothing is created.
         World.Reset("3_Lobby");
