@@ -1,5 +1,6 @@
 // Stand-in for the NGUI widgets and helpers the scripts use. Widgets keep what is set; nothing is
 // drawn. A click is the host sending OnClick or a button's message, as NGUI would.
+using System.Linq;
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -44,8 +45,6 @@ public static class NGUITools
     /// <summary>The first live camera on that layer.</summary>
     public static Camera FindCameraForLayer(int layer)
     {
-        foreach (GameObject g in Engine.Live())
-            if (g.layer == layer && g.GetComponent<Camera>() != null) return g.GetComponent<Camera>();
-        return null;
+        return UnityHost.Live<Camera>().FirstOrDefault(c => c.gameObject.layer == layer);
     }
 }

@@ -2,6 +2,7 @@
 // back; nothing is drawn, played, simulated or called on Android.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -40,12 +41,7 @@ namespace UnityEngine
         /// <summary>The first live camera tagged "MainCamera".</summary>
         public static Camera main
         {
-            get
-            {
-                foreach (GameObject g in Engine.Live())
-                    if (g.tag == "MainCamera" && g.GetComponent<Camera>() is Camera c && c.enabled) return c;
-                return null;
-            }
+            get { return UnityHost.Live<Camera>().FirstOrDefault(c => c.tag == "MainCamera" && c.enabled); }
         }
         public Vector3 WorldToViewportPoint(Vector3 p) { return p; }
         public Vector3 ViewportToWorldPoint(Vector3 p) { return p; }

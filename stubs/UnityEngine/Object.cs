@@ -35,10 +35,7 @@ namespace UnityEngine
         }
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Engine.Live())
-                foreach (Component c in go.components)
-                    if (c is T t) return t;
-            return null;
+            return UnityHost.Live<T>().FirstOrDefault();
         }
     }
 
