@@ -264,11 +264,12 @@ public class ServicesTests
         EffectManager_Ingame.instance.EffectText[0] = bubble;
         World.Make<Camera>(c => c.gameObject.layer = 5);
         game.POS_EFCAM.SetActive(true);
+        game.POS_EFCAM.transform.position = new Vector3(5, 5, 5);
         game.Make_BubbleBox("HELLO", new Vector3(1, 2, 3));
         var shown = GameObject.Find("Bubble(Clone)");
         Assert.Equal("HELLO", shown.GetComponent<UILabel>().text);
         Assert.Equal(game.POS_EFCAM.transform, shown.transform.parent);
-        Assert.Equal(new Vector3(1, 2, 0), game.POS_TEXT_BUBBLE.transform.position);
+        Assert.Equal(new Vector3(1, 2, 0), shown.transform.position);
 
         var receiver = World.Make<Receiver>();
         World.Make<Player_Send_Function>(p => p.MainSC = receiver.gameObject).SetTransMove();

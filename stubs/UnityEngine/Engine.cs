@@ -239,10 +239,10 @@ namespace UnityEngine
             var clone = new GameObject(source.name) { tag = source.tag, layer = source.layer, activeSelf = source.activeSelf };
             map[source] = clone;
             map[source.transform] = clone.transform;
+            if (parent != null) { clone.transform.parent = parent; }
             clone.transform.localPosition = source.transform.localPosition;
             clone.transform.localScale = source.transform.localScale;
             clone.transform.rotation = source.transform.rotation;
-            if (parent != null) { clone.transform.parent = parent; }
             foreach (Component c in source.components.Where(c => !(c is Transform) && !c.destroyed))
             {
                 var copy = (Component)Activator.CreateInstance(c.GetType(), true);

@@ -160,9 +160,11 @@ namespace UnityEngine
             get { return parentT; }
             set
             {
+                Vector3 world = position;
                 parentT?.children.Remove(this);
                 parentT = value;
                 value?.children.Add(this);
+                position = world;
                 Engine.Refresh(go);
             }
         }
