@@ -588,6 +588,10 @@ public class Enemy_Control_2 : MonoBehaviour {
 	void GetItems ()
 	{
 		InGame_MapManager.instance.KillMon();  // 킬수 획득
+		// A boss raid sets no kill goal, so the boss's death passes the clear check, which starts
+		// Game_Clear once.
+		if (Type_Monster == 1 && Game_Script.GameMode == 3)
+			InGame_MapManager.instance.gameObject.SendMessage("CheckGameClear");
 
 		Game_Script.GetGold += GetGold;
 		Game_Script.instance.getexp += GetExp;

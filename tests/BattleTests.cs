@@ -362,7 +362,8 @@ public class BattleTests
         Assert.Equal(new[] { "GAME OVER", "1" }, new[] { game.Label_Result_Text.text, game.Label_Result_Killmon.text });
         Assert.Equal(new[] { "S2" }, PlayGameServices.scores.Select(s => s.Key));
 
-        // Explore posts to boards 9..11; boss raid has no restart or next, and a clear posts its time.
+        // Explore posts to boards 9..11; boss raid has no restart or next; a minion's death does not
+        // clear the raid, the boss's death does, and the clear posts its time and saves the rewards once.
         game = Battle.Scene(mode: 2, etc: 1);
         PlayGameServices.authenticate();
         Game_Script.GameState = 9;
@@ -371,11 +372,21 @@ public class BattleTests
         game = Battle.Scene(mode: 3);
         PlayGameServices.authenticate();
         Assert.True(game.UI_BTN_RESTART.All(b => !b.activeSelf) && !game.Btn_Next.activeSelf);
-        UnityHost.Run(12.5f);
-        Game_Script.GameState = 10;
+        var phases = new[] { new Enemy_Control_2.PhaseAbilty(), new Enemy_Control_2.PhaseAbilty() };
+        var raidBoss = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = phases; }))).GetComponent<Enemy_Control_2>();
+        var minion = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy())).GetComponent<Enemy_Control_2>();
         UnityHost.Step();
+        minion.Send("OnHit_Bomb", 10);
+        UnityHost.Run(10f);
+        Assert.Equal(0, Game_Script.GameState);
+        while (raidBoss.hp > 0) raidBoss.Send("OnHit_Bomb", 40);
+        UnityHost.Run(9.1f);
+        Assert.True(game.UI_CLEAR.activeSelf);
+        UnityHost.Run(1f);
+        Singleton<DataManager>.Instance.LoadData();
+        Assert.Equal(new double[] { 20, 2 }, new double[] { World.Game.gold, World.Game.Infor_KillMonster });
         Assert.Equal(new[] { "B0" }, PlayGameServices.scores.Select(s => s.Key));
-        Assert.Equal(12, PlayGameServices.scores[0].Value);
+        Assert.Equal(19, PlayGameServices.scores[0].Value);
         game.Send("torestart");
         Assert.Equal("15_Loading_togame_bossraid", Application.loadedLevelName);
 
