@@ -24,28 +24,26 @@ public class MineManager : Singleton<MineManager> {
 
 	void Update()
 	{
-		if(Mine_Active && GetGem < MaxGetGem)
-		{
-			StreamInterval += Time.deltaTime;
-			if(StreamInterval >= GetInterval)
-				AddGem();
-		}
-	}
-
-	void AddGem()
-	{
-		StreamInterval = 0;
-		GetGem++;
-		PlayerPrefs.SetInt("MineGem", GetGem);
+		Dig(Time.deltaTime);
 	}
 
 	public void TouchMine()
 	{
+		Dig(1f);
+	}
+
+	// A gem comes each GetInterval seconds of digging, up to MaxGetGem.
+	void Dig(float seconds)
+	{
 		if(Mine_Active && GetGem < MaxGetGem)
 		{
-			StreamInterval += 1f;
+			StreamInterval += seconds;
 			if(StreamInterval >= GetInterval)
-				AddGem();
+			{
+				StreamInterval = 0;
+				GetGem++;
+				PlayerPrefs.SetInt("MineGem", GetGem);
+			}
 		}
 	}
 }
