@@ -99,6 +99,8 @@ static class Battle
         return game;
     }
 
+    public static Enemy_Control_2 Spawn(GameObject prefab) { return ((GameObject)UnityEngine.Object.Instantiate(prefab)).GetComponent<Enemy_Control_2>(); }
+
     public static Enemy_Control_2[] Enemies() { return UnityHost.Live<Enemy_Control_2>().Where(e => e.state != Enemy_Control_2.STATE_MON.DEATH).ToArray(); }
 
     /// <summary>A player's bullet of <paramref name="type"/> spawned and hitting <paramref name="target"/>.</summary>
@@ -373,8 +375,8 @@ public class BattleTests
         PlayGameServices.authenticate();
         Assert.True(game.UI_BTN_RESTART.All(b => !b.activeSelf) && !game.Btn_Next.activeSelf);
         var phases = new[] { new Enemy_Control_2.PhaseAbilty(), new Enemy_Control_2.PhaseAbilty() };
-        var raidBoss = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = phases; }))).GetComponent<Enemy_Control_2>();
-        var minion = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy())).GetComponent<Enemy_Control_2>();
+        var raidBoss = Battle.Spawn(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = phases; }));
+        var minion = Battle.Spawn(Battle.Enemy());
         UnityHost.Step();
         minion.Send("OnHit_Bomb", 10);
         UnityHost.Run(10f);
@@ -394,7 +396,7 @@ public class BattleTests
         Battle.Scene();
         var p1 = new Enemy_Control_2.PhaseAbilty { p_speed = 4, p_bim = UnityHost.Prefab("Bim1") };
         var p2 = new Enemy_Control_2.PhaseAbilty { p_speed = 8, p_bim = UnityHost.Prefab("Bim2") };
-        var boss = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = new[] { p1, p2 }; }))).GetComponent<Enemy_Control_2>();
+        var boss = Battle.Spawn(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = new[] { p1, p2 }; }));
         UnityHost.Step();
         foreach (var (hit, phase) in new[] { (40, 0), (10, 1), (25, 1), (5, 2) })
         {
@@ -402,7 +404,7 @@ public class BattleTests
             Assert.Equal((Enemy_Control_2.STATE_PHASE)phase, boss.phase);
         }
         Assert.Equal(new object[] { 8f, p2.p_bim, 20 }, new object[] { boss.GetComponent<NavMeshAgent>().speed, boss.bim, boss.hp });
-        var shooter = ((GameObject)UnityEngine.Object.Instantiate(Battle.Enemy(100, sight: 100))).GetComponent<Enemy_Control_2>();
+        var shooter = Battle.Spawn(Battle.Enemy(100, sight: 100));
         UnityHost.Run(2f);
         Assert.Contains("Attack_E", shooter.playerani.triggers);
         Assert.Equal(25, UnityHost.Live<Bim_Script>().First().damage);

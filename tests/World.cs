@@ -146,7 +146,7 @@ static class World
 
     public static void Send(this Component c, string message, object value = null)
     {
-        if (value == null) c.gameObject.SendMessage(message, SendMessageOptions.RequireReceiver);
+        if (value == null) c.gameObject.SendMessage(message);
         else c.gameObject.SendMessage(message, value);
     }
 

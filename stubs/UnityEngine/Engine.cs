@@ -21,12 +21,7 @@ namespace UnityEngine
         /// (UNITY_PREFS_FILE), else cleared, unless <paramref name="keepPrefs"/>.</summary>
         public static void Reset(string level = "", bool keepPrefs = false)
         {
-            foreach (GameObject g in Engine.all)
-            {
-                g.destroyed = true;
-                foreach (Component c in g.components) c.destroyed = true;
-            }
-            Engine.all.Clear();
+            foreach (GameObject g in Engine.all.ToList()) Engine.Remove(g);
             Engine.routines.Clear();
             Engine.doomed.Clear();
             Engine.pendingLevel = null;
@@ -296,7 +291,7 @@ namespace UnityEngine
             }
         }
 
-        static void Remove(Object obj)
+        internal static void Remove(Object obj)
         {
             if (obj is GameObject go)
             {
