@@ -564,8 +564,18 @@ public class DataBaseScript : MonoBehaviour {
 
 	
 		// Each total adds the same element of DataGet_Armor across slots 0 to 7. The result holds
-		// elements 1, 2, 3 and 4 in that order.
-		Armor_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[1]) 
+		// elements 0, 1, 2 and 3 in that order.
+		Armor_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[0]) 
+							+ (DataGet_Armor(1 ,ArmorNems[1])[0]) 
+							+ (DataGet_Armor(2 ,ArmorNems[2])[0]) 
+							+ (DataGet_Armor(3 ,ArmorNems[3])[0]) 
+							+ (DataGet_Armor(4 ,ArmorNems[4])[0]) 
+							+ (DataGet_Armor(5 ,ArmorNems[5])[0])
+							+ (DataGet_Armor(6 ,ArmorNems[6])[0]) 
+							+ (DataGet_Armor(7 ,ArmorNems[7])[0]);
+		
+		
+		CritRes_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[1]) 
 							+ (DataGet_Armor(1 ,ArmorNems[1])[1]) 
 							+ (DataGet_Armor(2 ,ArmorNems[2])[1]) 
 							+ (DataGet_Armor(3 ,ArmorNems[3])[1]) 
@@ -574,8 +584,7 @@ public class DataBaseScript : MonoBehaviour {
 							+ (DataGet_Armor(6 ,ArmorNems[6])[1]) 
 							+ (DataGet_Armor(7 ,ArmorNems[7])[1]);
 		
-		
-		CritRes_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[2]) 
+		CritDmg_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[2]) 
 							+ (DataGet_Armor(1 ,ArmorNems[1])[2]) 
 							+ (DataGet_Armor(2 ,ArmorNems[2])[2]) 
 							+ (DataGet_Armor(3 ,ArmorNems[3])[2]) 
@@ -583,8 +592,8 @@ public class DataBaseScript : MonoBehaviour {
 							+ (DataGet_Armor(5 ,ArmorNems[5])[2])
 							+ (DataGet_Armor(6 ,ArmorNems[6])[2]) 
 							+ (DataGet_Armor(7 ,ArmorNems[7])[2]);
-		
-		CritDmg_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[3]) 
+
+		SEffRes_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[3]) 
 							+ (DataGet_Armor(1 ,ArmorNems[1])[3]) 
 							+ (DataGet_Armor(2 ,ArmorNems[2])[3]) 
 							+ (DataGet_Armor(3 ,ArmorNems[3])[3]) 
@@ -592,15 +601,6 @@ public class DataBaseScript : MonoBehaviour {
 							+ (DataGet_Armor(5 ,ArmorNems[5])[3])
 							+ (DataGet_Armor(6 ,ArmorNems[6])[3]) 
 							+ (DataGet_Armor(7 ,ArmorNems[7])[3]);
-
-		SEffRes_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[4]) 
-							+ (DataGet_Armor(1 ,ArmorNems[1])[4]) 
-							+ (DataGet_Armor(2 ,ArmorNems[2])[4]) 
-							+ (DataGet_Armor(3 ,ArmorNems[3])[4]) 
-							+ (DataGet_Armor(4 ,ArmorNems[4])[4]) 
-							+ (DataGet_Armor(5 ,ArmorNems[5])[4])
-							+ (DataGet_Armor(6 ,ArmorNems[6])[4]) 
-							+ (DataGet_Armor(7 ,ArmorNems[7])[4]);
 
 
 		float[] Armor_Stock_Get = new float[4];

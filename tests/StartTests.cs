@@ -64,7 +64,7 @@ public class StartTests
         Assert.Equal(new float[] { 420, 0, 0, 0, 11 }, db.DataGet_Armor(0, 3));
         Assert.Equal(new float[5], db.DataGet_Armor(8, 3));
         World.Game.ArmorLv[1] = 1;
-        Assert.Equal(new float[] { 160, 9, 3, 4 }, db.DataGet_Armor_InforData());
+        Assert.Equal(new float[] { 1110, 160, 9, 3 }, db.DataGet_Armor_InforData());
         World.Game.UpgradeLv[0] = 3;
         World.Game.UpgradeLv[7] = 5;
         Assert.Equal(370, db.DataGet_Upgrade_Price(0));
