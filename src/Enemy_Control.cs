@@ -269,6 +269,10 @@ public class Enemy_Control : MonoBehaviour {
 				
 			Death = true;
 
+			if(Game_Script.GameMode == 1){
+				SurvivalMode.NowMonsterNumber--;
+			}
+
 			if(!Tower){
 				ThisRigid.isKinematic = true;
 			}
@@ -288,7 +292,7 @@ public class Enemy_Control : MonoBehaviour {
 			if(PlayerPrefs.GetInt("EFFECT_") == 0 ){
 				GetComponent<AudioSource>().PlayOneShot(sfx_die);
 			}
-
+			Game_Script.GetGold += GetGold;
 		}
 			
 		StartCoroutine("Damaged_RGB");

@@ -443,5 +443,10 @@ public class BattleTests
         Assert.Equal(new[] { 7, 8 }, new[] { Game_Script.GetGold, SurvivalMode.NowMonsterNumber });
         enemy.Send("OnHit_Bomb", 30);
         Assert.Equal(0, enemy.hp);
+        // A knock-back kill pays the gold and frees the survival slot too.
+        var knocked = ((GameObject)UnityEngine.Object.Instantiate(old)).GetComponent<Enemy_Control>();
+        UnityHost.Step();
+        knocked.Send("OnHit_Bomb_Knock", new[] { 50, 300 });
+        Assert.Equal(new[] { 14, 7 }, new[] { Game_Script.GetGold, SurvivalMode.NowMonsterNumber });
     }
 }
