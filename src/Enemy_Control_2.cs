@@ -113,16 +113,16 @@ public class Enemy_Control_2 : MonoBehaviour {
 		// Max_hp must be nonzero. hp is only compared here, so the bar and phase both use the same
 		// ratio.
 		float temp = (float)hp / (float)Max_hp;
-		// Phases only advance P0 to P1 to P2, one step per call. The ratio is read before this
-		// hit's damage is subtracted, so with Max_hp 1000 a hit from 700 down to 600 switches on
-		// the following hit, not this one.
+		// Phases only advance: P0 to P1 in the middle band, and P0 or P1 to P2 at 0.3 or below. The
+		// ratio is read before this hit's damage is subtracted, so with Max_hp 1000 a hit from 700
+		// down to 600 switches on the following hit, not this one.
 		if (temp <= 0.65f && temp > 0.3f && (int)phase == (int)STATE_PHASE.P0)
 		{
 			phase = STATE_PHASE.P1;
 			SetAbilityChange();
 		}
 
-		else if (temp <= 0.3f && temp > 0 && (int)phase == (int)STATE_PHASE.P1)
+		else if (temp <= 0.3f && temp > 0 && (int)phase != (int)STATE_PHASE.P2)
 		{
 			phase = STATE_PHASE.P2;
 			SetAbilityChange();

@@ -404,6 +404,12 @@ public class BattleTests
             Assert.Equal((Enemy_Control_2.STATE_PHASE)phase, boss.phase);
         }
         Assert.Equal(new object[] { 8f, p2.p_bim, 20 }, new object[] { boss.GetComponent<NavMeshAgent>().speed, boss.bim, boss.hp });
+        // One hit from above the middle band to below it still reaches P2 on the next hit.
+        var jumper = Battle.Spawn(Battle.Enemy(100, set: e => { e.Type_Monster = 1; e.Phase_Ability = new[] { p1, p2 }; }));
+        UnityHost.Step();
+        jumper.Send("OnHit_Bomb", 75);
+        jumper.Send("OnHit_Bomb", 5);
+        Assert.Equal(Enemy_Control_2.STATE_PHASE.P2, jumper.phase);
         var shooter = Battle.Spawn(Battle.Enemy(100, sight: 100));
         UnityHost.Run(2f);
         Assert.Contains("Attack_E", shooter.playerani.triggers);
