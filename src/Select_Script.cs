@@ -48,6 +48,7 @@ public class Select_Script : MonoBehaviour {
 			{
 				EffectManager.instance.AudioPlay (0);
 				MAP_STATE = 0;
+				MAP_ETC_STATE = 0;
 				SetUI();
 			}
 		}
@@ -240,7 +241,7 @@ public class Select_Script : MonoBehaviour {
 	void s_survival () {
 		MAP_STATE = 2;
 		SetUI ();
-		// SetUI_Etc keeps the current page index; only tox resets it to 0.
+		// SetUI_Etc keeps the current page index; only tox and Escape reset it to 0.
 		SetUI_Etc ();
 	}
 	void s_mystery () {

@@ -53,16 +53,18 @@ public class SelectTests
         Assert.True(select.BTN_LEFT_ETC[0].activeSelf);
         select.Send("toleft_etc");
         Assert.Equal("SURVIVAL 2/3", select.Label_Upside_Etc[0].text);
-        select.Send("tox");
+        // Escape and tox both leave the list, so the next list opens on its first page.
+        UnityHost.PressKey(KeyCode.Escape);
+        UnityHost.Step();
+        Assert.Equal(0, On(select.UI_ALL));
         select.Send("s_mystery");
         Assert.Equal("EXPLORE 1/2", select.Label_Upside_Etc[1].text);
+        select.Send("toright_etc");
         select.Send("tox");
         select.Send("s_boss");
         Assert.Equal("BOSS RAID 1/1", select.Label_Upside_Etc[2].text);
         Assert.False(select.BTN_RIGHT_ETC[2].activeSelf);
-        UnityHost.PressKey(KeyCode.Escape);
-        UnityHost.Step();
-        Assert.Equal(0, On(select.UI_ALL));
+        select.Send("tox");
 
         // The world map buttons: Maxstageclear 23 is map 2.
         World.Game.Maxstageclear = 23;
