@@ -57,6 +57,8 @@ public class MineTests
         Assert.Equal(new[] { "A13", "A13" }, PlayGameServices.achievements);
         Singleton<DataManager>.Instance.LoadData();
         Assert.Equal(80, World.Game.block_gray);
+        mine.Send("tolobby");
+        Assert.Equal("3_Lobby", Application.loadedLevelName);
 
         // Mined gems outlast a restart.
         mine.Send("tostart");
