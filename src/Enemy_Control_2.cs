@@ -282,10 +282,11 @@ public class Enemy_Control_2 : MonoBehaviour {
 					playerani.SetTrigger("Attack_E");
 				if (Range_View == true && Death == false)
 					bim_ranage.SetActive(true);
+				GameObject shown_range = bim_ranage; // a phase change in the windup swaps bim_ranage
 				yield return new WaitForSeconds(At_DelayAnimation);
 
 				if (Range_View == true)
-					bim_ranage.SetActive(false);
+					shown_range.SetActive(false);
 				// Checking state keeps a monster killed during the windup from still spawning its
 				// projectile.
 				if (state != STATE_MON.DEATH) // 챕터4 - 직업 '사제'에 대한 예외 처리코드.
