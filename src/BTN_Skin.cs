@@ -125,7 +125,6 @@ public class BTN_Skin : MonoBehaviour
         if(Lv > num)
         {
             Sprite_Item.spriteName = str;
-            ACTIVE_BUTTON = true;
         }
         else
         {

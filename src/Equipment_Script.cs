@@ -397,7 +397,7 @@ public class Equipment_Script : MonoBehaviour {
             }
             else
             {
-                Label_S_MOVESPEED.text = "[99FF66]+" + movespd_;
+                Label_S_MOVESPEED.text = "[99FF66]+" + movespd_ + "%";
             }
         }
 

@@ -21,7 +21,7 @@ public class FullAD : MonoBehaviour
 		{
 			int rand_value = UnityEngine.Random.Range(0, 100);
 			
-			if(rand_value <= PersentAds)
+			if(rand_value < PersentAds)
 			{
 				ActiveAds = true;
 			}

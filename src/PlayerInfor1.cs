@@ -119,7 +119,7 @@ public class PlayerInfor1 : MonoBehaviour {
 			Sprite_Rank.spriteName = "rank_07";
 			
 		}         
-		else if (int_lv > 14 && int_lv <= 16) 
+		else if (int_lv > 12 && int_lv <= 16) 
 		{
 			Sprite_Rank.spriteName = "rank_08";
 			
@@ -169,6 +169,7 @@ public class PlayerInfor1 : MonoBehaviour {
 			Prime31.GPGPlayerInfo playerinfo = Prime31.PlayGameServices.getLocalPlayerInfo();
 			
 			DataManager.Instance.LoadData ();
+			DataManager.Instance.gameData.playerLevel = int_lv;
 			DataManager.Instance.gameData.UserName = playerinfo.name;
 			DataManager.Instance.SaveData ();
 			
