@@ -52,12 +52,12 @@ public class DataBaseScript : MonoBehaviour {
 		{
 		// Each part's rows in refSkin sit in its own block of 100, and the row is the skin number
 		// plus one. For example, skin 4 on part 2 reads row 205.
-		int I_AKL = 100*i; //테이블또한 RefSkin.CSV 이부분은 파츠를 구분하기 위한 작업입니다.
+		int PART_BLOCK = 100*i; //테이블또한 RefSkin.CSV 이부분은 파츠를 구분하기 위한 작업입니다.
 
 		int HP_ , SHIELD_ , MVSPEED_;
-		HP_ = DataTableManager.Instance.refSkin[SkinNum[i]+1+(I_AKL)].ITEM_HP;
-		SHIELD_ = DataTableManager.Instance.refSkin[SkinNum[i]+1+(I_AKL)].ITEM_SHIELD;
-		MVSPEED_ = DataTableManager.Instance.refSkin[SkinNum[i]+1+(I_AKL)].ITEM_MOVESPEED;
+		HP_ = DataTableManager.Instance.refSkin[SkinNum[i]+1+(PART_BLOCK)].ITEM_HP;
+		SHIELD_ = DataTableManager.Instance.refSkin[SkinNum[i]+1+(PART_BLOCK)].ITEM_SHIELD;
+		MVSPEED_ = DataTableManager.Instance.refSkin[SkinNum[i]+1+(PART_BLOCK)].ITEM_MOVESPEED;
 		int USER_SKIN_LEVEL = 0;
 		switch(i)
 		{
@@ -317,7 +317,7 @@ public class DataBaseScript : MonoBehaviour {
 	//200 rand된 등급과 종류로 뽑기
 	public int WeaponDraw(int WeaponRare , int WeaponType_)
 	{
-		int WeaponDarw = 0;
+		int DrawnWeapon = 0;
 		int DataMaxSize = 0;
 		switch(WeaponType_)
 		{
@@ -352,7 +352,7 @@ public class DataBaseScript : MonoBehaviour {
 
 				if(DataTableManager.Instance.refWeapon_1[TempPer].ITEM_RARITY == WeaponRare)
 				{
-					WeaponDarw = TempPer;
+					DrawnWeapon = TempPer;
 					Isfind = false;
 				}else
 				{
@@ -368,7 +368,7 @@ public class DataBaseScript : MonoBehaviour {
 			case 1:
 				if(DataTableManager.Instance.refWeapon_2[TempPer].ITEM_RARITY == WeaponRare)
 				{
-					WeaponDarw = TempPer;
+					DrawnWeapon = TempPer;
 					Isfind = false;
 				}else
 				{
@@ -384,7 +384,7 @@ public class DataBaseScript : MonoBehaviour {
 			case 2:
 				if(DataTableManager.Instance.refWeapon_3[TempPer].ITEM_RARITY == WeaponRare)
 				{
-					WeaponDarw = TempPer;
+					DrawnWeapon = TempPer;
 					Isfind = false;
 				}else
 				{
@@ -400,7 +400,7 @@ public class DataBaseScript : MonoBehaviour {
 			case 3:
 				if(DataTableManager.Instance.refWeapon_4[TempPer].ITEM_RARITY == WeaponRare)
 				{
-					WeaponDarw = TempPer;
+					DrawnWeapon = TempPer;
 					Isfind = false;
 				}else
 				{
@@ -421,7 +421,7 @@ public class DataBaseScript : MonoBehaviour {
 		
 		
 		
-		return WeaponDarw;
+		return DrawnWeapon;
 	}
 	
 	
@@ -512,32 +512,32 @@ public class DataBaseScript : MonoBehaviour {
 	public int DataGet_WeaponUpgrade(int weaponnum, int weaponlv)
 	{
 		int WeaponUpgradePrice = 0;
-		int TempRarepng = DataTableManager.Instance.refWeapon[weaponnum].ITEM_RARITY;
+		int TempRare = DataTableManager.Instance.refWeapon[weaponnum].ITEM_RARITY;
 		// This value is kept only for rarities outside 1 to 5. The switch below replaces it
 		// otherwise.
-		WeaponUpgradePrice = 100 + (TempRarepng*100*weaponlv);
+		WeaponUpgradePrice = 100 + (TempRare*100*weaponlv);
 		
-		switch(TempRarepng)
+		switch(TempRare)
 		{
 		case 1:
-			WeaponUpgradePrice = 70 + (TempRarepng*30*weaponlv);
+			WeaponUpgradePrice = 70 + (TempRare*30*weaponlv);
 			break;
 		case 2:
-			WeaponUpgradePrice = 80 + (TempRarepng*40*weaponlv);
+			WeaponUpgradePrice = 80 + (TempRare*40*weaponlv);
 			break;
 		case 3:
 			// Rarity 3 at level 2 costs 120 + 3 * 50 * 2 = 420.
-			WeaponUpgradePrice = 120 + (TempRarepng*50*weaponlv);
+			WeaponUpgradePrice = 120 + (TempRare*50*weaponlv);
 			break;
 		case 4:
-			WeaponUpgradePrice = 160 + (TempRarepng*80*weaponlv);
+			WeaponUpgradePrice = 160 + (TempRare*80*weaponlv);
 			break;
 		case 5:
-			WeaponUpgradePrice = 200 + (TempRarepng*100*weaponlv);
+			WeaponUpgradePrice = 200 + (TempRare*100*weaponlv);
 			break;
 				
 		}
-		Debug.Log("RARE = " + TempRarepng);
+		Debug.Log("RARE = " + TempRare);
 		Debug.Log("Price = " + WeaponUpgradePrice);
 		return WeaponUpgradePrice;
 	}
@@ -552,55 +552,55 @@ public class DataBaseScript : MonoBehaviour {
 		float CritDmg_Stock_Total = 0;
 		float SEffRes_Stock_Total = 0;
 
-		int[] ArmorNems = new int[10];
-		ArmorNems[0] = Singleton<DataManager>.Instance.gameData.ArmorLv[0];
-		ArmorNems[1] = Singleton<DataManager>.Instance.gameData.ArmorLv[1];
-		ArmorNems[2] = Singleton<DataManager>.Instance.gameData.ArmorLv[2];
-		ArmorNems[3] = Singleton<DataManager>.Instance.gameData.ArmorLv[3];
-		ArmorNems[4] = Singleton<DataManager>.Instance.gameData.ArmorLv[4];
-		ArmorNems[5] = Singleton<DataManager>.Instance.gameData.ArmorLv[5];
-		ArmorNems[6] = Singleton<DataManager>.Instance.gameData.ArmorLv[6];
-		ArmorNems[7] = Singleton<DataManager>.Instance.gameData.ArmorLv[7];
+		int[] ArmorLvs = new int[10];
+		ArmorLvs[0] = Singleton<DataManager>.Instance.gameData.ArmorLv[0];
+		ArmorLvs[1] = Singleton<DataManager>.Instance.gameData.ArmorLv[1];
+		ArmorLvs[2] = Singleton<DataManager>.Instance.gameData.ArmorLv[2];
+		ArmorLvs[3] = Singleton<DataManager>.Instance.gameData.ArmorLv[3];
+		ArmorLvs[4] = Singleton<DataManager>.Instance.gameData.ArmorLv[4];
+		ArmorLvs[5] = Singleton<DataManager>.Instance.gameData.ArmorLv[5];
+		ArmorLvs[6] = Singleton<DataManager>.Instance.gameData.ArmorLv[6];
+		ArmorLvs[7] = Singleton<DataManager>.Instance.gameData.ArmorLv[7];
 
 	
 		// Each total adds the same element of DataGet_Armor across slots 0 to 7. The result holds
 		// elements 0, 1, 2 and 3 in that order.
-		Armor_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[0]) 
-							+ (DataGet_Armor(1 ,ArmorNems[1])[0]) 
-							+ (DataGet_Armor(2 ,ArmorNems[2])[0]) 
-							+ (DataGet_Armor(3 ,ArmorNems[3])[0]) 
-							+ (DataGet_Armor(4 ,ArmorNems[4])[0]) 
-							+ (DataGet_Armor(5 ,ArmorNems[5])[0])
-							+ (DataGet_Armor(6 ,ArmorNems[6])[0]) 
-							+ (DataGet_Armor(7 ,ArmorNems[7])[0]);
+		Armor_Stock_Total = (DataGet_Armor(0 ,ArmorLvs[0])[0]) 
+							+ (DataGet_Armor(1 ,ArmorLvs[1])[0]) 
+							+ (DataGet_Armor(2 ,ArmorLvs[2])[0]) 
+							+ (DataGet_Armor(3 ,ArmorLvs[3])[0]) 
+							+ (DataGet_Armor(4 ,ArmorLvs[4])[0]) 
+							+ (DataGet_Armor(5 ,ArmorLvs[5])[0])
+							+ (DataGet_Armor(6 ,ArmorLvs[6])[0]) 
+							+ (DataGet_Armor(7 ,ArmorLvs[7])[0]);
 		
 		
-		CritRes_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[1]) 
-							+ (DataGet_Armor(1 ,ArmorNems[1])[1]) 
-							+ (DataGet_Armor(2 ,ArmorNems[2])[1]) 
-							+ (DataGet_Armor(3 ,ArmorNems[3])[1]) 
-							+ (DataGet_Armor(4 ,ArmorNems[4])[1]) 
-							+ (DataGet_Armor(5 ,ArmorNems[5])[1])
-							+ (DataGet_Armor(6 ,ArmorNems[6])[1]) 
-							+ (DataGet_Armor(7 ,ArmorNems[7])[1]);
+		CritRes_Stock_Total = (DataGet_Armor(0 ,ArmorLvs[0])[1]) 
+							+ (DataGet_Armor(1 ,ArmorLvs[1])[1]) 
+							+ (DataGet_Armor(2 ,ArmorLvs[2])[1]) 
+							+ (DataGet_Armor(3 ,ArmorLvs[3])[1]) 
+							+ (DataGet_Armor(4 ,ArmorLvs[4])[1]) 
+							+ (DataGet_Armor(5 ,ArmorLvs[5])[1])
+							+ (DataGet_Armor(6 ,ArmorLvs[6])[1]) 
+							+ (DataGet_Armor(7 ,ArmorLvs[7])[1]);
 		
-		CritDmg_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[2]) 
-							+ (DataGet_Armor(1 ,ArmorNems[1])[2]) 
-							+ (DataGet_Armor(2 ,ArmorNems[2])[2]) 
-							+ (DataGet_Armor(3 ,ArmorNems[3])[2]) 
-							+ (DataGet_Armor(4 ,ArmorNems[4])[2]) 
-							+ (DataGet_Armor(5 ,ArmorNems[5])[2])
-							+ (DataGet_Armor(6 ,ArmorNems[6])[2]) 
-							+ (DataGet_Armor(7 ,ArmorNems[7])[2]);
+		CritDmg_Stock_Total = (DataGet_Armor(0 ,ArmorLvs[0])[2]) 
+							+ (DataGet_Armor(1 ,ArmorLvs[1])[2]) 
+							+ (DataGet_Armor(2 ,ArmorLvs[2])[2]) 
+							+ (DataGet_Armor(3 ,ArmorLvs[3])[2]) 
+							+ (DataGet_Armor(4 ,ArmorLvs[4])[2]) 
+							+ (DataGet_Armor(5 ,ArmorLvs[5])[2])
+							+ (DataGet_Armor(6 ,ArmorLvs[6])[2]) 
+							+ (DataGet_Armor(7 ,ArmorLvs[7])[2]);
 
-		SEffRes_Stock_Total = (DataGet_Armor(0 ,ArmorNems[0])[3]) 
-							+ (DataGet_Armor(1 ,ArmorNems[1])[3]) 
-							+ (DataGet_Armor(2 ,ArmorNems[2])[3]) 
-							+ (DataGet_Armor(3 ,ArmorNems[3])[3]) 
-							+ (DataGet_Armor(4 ,ArmorNems[4])[3]) 
-							+ (DataGet_Armor(5 ,ArmorNems[5])[3])
-							+ (DataGet_Armor(6 ,ArmorNems[6])[3]) 
-							+ (DataGet_Armor(7 ,ArmorNems[7])[3]);
+		SEffRes_Stock_Total = (DataGet_Armor(0 ,ArmorLvs[0])[3]) 
+							+ (DataGet_Armor(1 ,ArmorLvs[1])[3]) 
+							+ (DataGet_Armor(2 ,ArmorLvs[2])[3]) 
+							+ (DataGet_Armor(3 ,ArmorLvs[3])[3]) 
+							+ (DataGet_Armor(4 ,ArmorLvs[4])[3]) 
+							+ (DataGet_Armor(5 ,ArmorLvs[5])[3])
+							+ (DataGet_Armor(6 ,ArmorLvs[6])[3]) 
+							+ (DataGet_Armor(7 ,ArmorLvs[7])[3]);
 
 
 		float[] Armor_Stock_Get = new float[4];

@@ -342,13 +342,13 @@ public class Game_Script : MonoBehaviour {
 		float Skill1_cold = 5f;
 		float Skill3_cold = 5f;
 		
-		float data16 = DataBaseScript.instance.DataGet_Upgrade_Data(13);
-		float data17 = DataBaseScript.instance.DataGet_Upgrade_Data(11);
+		float data13 = DataBaseScript.instance.DataGet_Upgrade_Data(13);
+		float data11 = DataBaseScript.instance.DataGet_Upgrade_Data(11);
 		
 		// The upgrade value is a percentage cut from the base cooldown of 5. For example, 20 gives
 		// 5 - 1 = 4.
-		float skill1_ = Skill1_cold * data16 / 100;
-		float skill3_ = Skill3_cold * data17 / 100;
+		float skill1_ = Skill1_cold * data13 / 100;
+		float skill3_ = Skill3_cold * data11 / 100;
 		
 		DemoFppCharaCS.instance.Skill1_ColdDown = Skill1_cold - skill1_;
 		DemoFppCharaCS.instance.Skill3_ColdDown = Skill3_cold - skill3_;

@@ -43,9 +43,9 @@ public class Upgrade_Potion : MonoBehaviour
 	{
 		// The potion button shows only while PotionHave is below the cap from
 		// DataGet_Upgrade_Data(2). For example, a cap of 3 with 3 potions hides the button.
-		int num = DataBaseScript.instance.DataGet_Upgrade_Data(2);
+		int maxPotion = DataBaseScript.instance.DataGet_Upgrade_Data(2);
 		int potionHave = Singleton<DataManager>.Instance.gameData.PotionHave;
-		if (potionHave < num)
+		if (potionHave < maxPotion)
 		{
 			this.BTN_UPGRADE[0].SetActive(true);
 		}
@@ -53,11 +53,11 @@ public class Upgrade_Potion : MonoBehaviour
 		{
 			this.BTN_UPGRADE[0].SetActive(false);
 		}
-		int num2 = Singleton<DataManager>.Instance.gameData.UpgradeLv[2];
-		int num3 = Singleton<DataManager>.Instance.gameData.UpgradeLv[3];
+		int upgradeLv2 = Singleton<DataManager>.Instance.gameData.UpgradeLv[2];
+		int upgradeLv3 = Singleton<DataManager>.Instance.gameData.UpgradeLv[3];
 		// Both level upgrades share MAXLV_POTION. With the default of 10, level 9 still shows the
 		// button and level 10 hides it.
-		if (num2 < this.MAXLV_POTION)
+		if (upgradeLv2 < this.MAXLV_POTION)
 		{
 			this.BTN_UPGRADE[1].SetActive(true);
 		}
@@ -65,7 +65,7 @@ public class Upgrade_Potion : MonoBehaviour
 		{
 			this.BTN_UPGRADE[1].SetActive(false);
 		}
-		if (num3 < this.MAXLV_POTION)
+		if (upgradeLv3 < this.MAXLV_POTION)
 		{
 			this.BTN_UPGRADE[2].SetActive(true);
 		}

@@ -47,18 +47,18 @@ public class Upgrade_Skill_1 : MonoBehaviour
 
 	private void CheckButton()
 	{
-		int[] array = new int[4];
-		array[0] = Singleton<DataManager>.Instance.gameData.UpgradeLv[10];
-		array[1] = Singleton<DataManager>.Instance.gameData.UpgradeLv[11];
-		array[2] = Singleton<DataManager>.Instance.gameData.UpgradeLv[12];
-		array[3] = Singleton<DataManager>.Instance.gameData.UpgradeLv[13];
+		int[] skillLv = new int[4];
+		skillLv[0] = Singleton<DataManager>.Instance.gameData.UpgradeLv[10];
+		skillLv[1] = Singleton<DataManager>.Instance.gameData.UpgradeLv[11];
+		skillLv[2] = Singleton<DataManager>.Instance.gameData.UpgradeLv[12];
+		skillLv[3] = Singleton<DataManager>.Instance.gameData.UpgradeLv[13];
 		// The loop bound is Price_Upgrade.Length, but it reads a four-entry array. Price_Upgrade
 		// and BTN_UPGRADE must therefore keep four entries.
 		for (int i = 0; i < this.Price_Upgrade.Length; i++)
 		{
 			// Reaching MAXLV_SKILL hides the button. With the default of 10, level 9 still shows
 			// it and level 10 hides it.
-			if (array[i] >= this.MAXLV_SKILL)
+			if (skillLv[i] >= this.MAXLV_SKILL)
 			{
 				this.BTN_UPGRADE[i].SetActive(false);
 			}

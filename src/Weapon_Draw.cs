@@ -48,14 +48,14 @@ public class Weapon_Draw : MonoBehaviour
 	/// </summary>
 	int CheckArray_Weapon (int wtype)
 	{
-		int sondo = 1;
+		int Place = 1;
 		bool pass = false;
 		switch (wtype) 
 		{
 		case 0:
 			for (int i=0; i<DataManager.Instance.gameData.WeaponInven_1.Length;i++) {
 				if (DataManager.Instance.gameData.WeaponInven_1 [i].WeaponNum == 0 && !pass) {
-					sondo = i;
+					Place = i;
 					pass = true; 
 				}
 			}
@@ -63,7 +63,7 @@ public class Weapon_Draw : MonoBehaviour
 		case 1:
 			for (int i=0; i<DataManager.Instance.gameData.WeaponInven_2.Length;i++) {
 				if (DataManager.Instance.gameData.WeaponInven_2 [i].WeaponNum == 0 && !pass) {
-					sondo = i;
+					Place = i;
 					pass = true; 
 				}
 			}
@@ -71,7 +71,7 @@ public class Weapon_Draw : MonoBehaviour
 		case 2:
 			for (int i=0; i<DataManager.Instance.gameData.WeaponInven_3.Length;i++) {
 				if (DataManager.Instance.gameData.WeaponInven_3 [i].WeaponNum == 0 && !pass) {
-					sondo = i;
+					Place = i;
 					pass = true; 
 				}
 			}
@@ -79,13 +79,13 @@ public class Weapon_Draw : MonoBehaviour
 		case 3:
 			for (int i=0; i<DataManager.Instance.gameData.WeaponInven_4.Length;i++) {
 				if (DataManager.Instance.gameData.WeaponInven_4 [i].WeaponNum == 0 && !pass) {
-					sondo = i;
+					Place = i;
 					pass = true; 
 				}
 			}
 			break;
 		}
-		return sondo;
+		return Place;
 	}
 	
 	void todraw_n ()
@@ -99,14 +99,14 @@ public class Weapon_Draw : MonoBehaviour
 				int Getweapon = DrawNormal (weapontype);
 				// Layout is fixed: [0] is the inventory type and [1] is the weapon number.
 				// Weapon_Draw_Item.SetUI_Weapon reads them in this order.
-				int[] fwef = new int[2];
-				fwef[0] = weapontype;
-				fwef[1] = Getweapon;
+				int[] weapondata = new int[2];
+				weapondata[0] = weapontype;
+				weapondata[1] = Getweapon;
 				
 				GameObject clonedof =(GameObject) GameObject.Instantiate (WeaponDrawOb);
 				// With DontRequireReceiver, a prefab without SetUI_Weapon raises no error, and the
 				// weapon is still granted.
-				clonedof.SendMessage ("SetUI_Weapon",fwef,SendMessageOptions.DontRequireReceiver);
+				clonedof.SendMessage ("SetUI_Weapon",weapondata,SendMessageOptions.DontRequireReceiver);
 				
 				StartCoroutine ("Drawing");
 				
@@ -156,12 +156,12 @@ public class Weapon_Draw : MonoBehaviour
 				
 				int Getweapon = DrawPremium (weapontype);
 				
-				int[] fwef = new int[2];
-				fwef[0] = weapontype;
-				fwef[1] = Getweapon;
+				int[] weapondata = new int[2];
+				weapondata[0] = weapontype;
+				weapondata[1] = Getweapon;
 				
 				GameObject clonedof =(GameObject) GameObject.Instantiate (WeaponDrawOb);
-				clonedof.SendMessage ("SetUI_Weapon",fwef,SendMessageOptions.DontRequireReceiver);
+				clonedof.SendMessage ("SetUI_Weapon",weapondata,SendMessageOptions.DontRequireReceiver);
 				
 				StartCoroutine ("Drawing");
 				
@@ -204,11 +204,11 @@ public class Weapon_Draw : MonoBehaviour
 				int weapontype = Random.Range (0, 4);//어느 어레이 부속품을 뽑을것인가
 				int Place = CheckArray_Weapon (weapontype);
 				int Getweapon = DrawNormal (weapontype);
-				int[] fwef = new int[2];
-				fwef[0] = weapontype;
-				fwef[1] = Getweapon;
+				int[] weapondata = new int[2];
+				weapondata[0] = weapontype;
+				weapondata[1] = Getweapon;
 				GameObject clonedof =(GameObject) GameObject.Instantiate (WeaponDrawOb);
-				clonedof.SendMessage ("SetUI_Weapon",fwef,SendMessageOptions.DontRequireReceiver);
+				clonedof.SendMessage ("SetUI_Weapon",weapondata,SendMessageOptions.DontRequireReceiver);
 				
 				StartCoroutine ("Drawing");
 				
@@ -257,12 +257,12 @@ public class Weapon_Draw : MonoBehaviour
 				
 				int Getweapon = DrawPremium (weapontype);
 				
-				int[] fwef = new int[2];
-				fwef[0] = weapontype;
-				fwef[1] = Getweapon;
+				int[] weapondata = new int[2];
+				weapondata[0] = weapontype;
+				weapondata[1] = Getweapon;
 				
 				GameObject clonedof =(GameObject) GameObject.Instantiate (WeaponDrawOb);
-				clonedof.SendMessage ("SetUI_Weapon",fwef,SendMessageOptions.DontRequireReceiver);
+				clonedof.SendMessage ("SetUI_Weapon",weapondata,SendMessageOptions.DontRequireReceiver);
 				
 				StartCoroutine ("Drawing");
 				
