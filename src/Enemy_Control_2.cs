@@ -112,17 +112,17 @@ public class Enemy_Control_2 : MonoBehaviour {
 	{
 		// Max_hp must be nonzero. hp is only compared here, so the bar and phase both use the same
 		// ratio.
-		float temp = (float)hp / (float)Max_hp;
+		float hprate = (float)hp / (float)Max_hp;
 		// Phases only advance: P0 to P1 in the middle band, and P0 or P1 to P2 at 0.3 or below. The
 		// ratio is read before this hit's damage is subtracted, so with Max_hp 1000 a hit from 700
 		// down to 600 switches on the following hit, not this one.
-		if (temp <= 0.65f && temp > 0.3f && (int)phase == (int)STATE_PHASE.P0)
+		if (hprate <= 0.65f && hprate > 0.3f && phase == STATE_PHASE.P0)
 		{
 			phase = STATE_PHASE.P1;
 			SetAbilityChange();
 		}
 
-		else if (temp <= 0.3f && temp > 0 && (int)phase != (int)STATE_PHASE.P2)
+		else if (hprate <= 0.3f && hprate > 0 && phase != STATE_PHASE.P2)
 		{
 			phase = STATE_PHASE.P2;
 			SetAbilityChange();
@@ -168,8 +168,8 @@ public class Enemy_Control_2 : MonoBehaviour {
 		HpBar_Par.SetActive(true);
 		// hp 250 of Max_hp 1000 scales the bar to 0.25. A negative hp never shows because the bar
 		// is hidden on death.
-		float temp = (float)hp / (float)Max_hp;
-		HpBar.transform.localScale = new Vector3(temp, 1f, 1f);
+		float hprate = (float)hp / (float)Max_hp;
+		HpBar.transform.localScale = new Vector3(hprate, 1f, 1f);
 	}
 
 	void Start () 

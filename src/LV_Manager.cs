@@ -30,8 +30,8 @@ public class LV_Manager : MonoBehaviour {
 	// now max
 	public double now_max_exp_cal(int lv)
 	{
-		double now_exp = 100 + 200*lv;
-		return now_exp;
+		double now_max_exp = 100 + 200*lv;
+		return now_max_exp;
 
 	}
 	// now current

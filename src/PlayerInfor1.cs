@@ -20,9 +20,9 @@ public class PlayerInfor1 : MonoBehaviour {
 	
 	public void SetUI_INFOR()
 	{
-		double LoadInt = DataManager.Instance.gameData.playerExp;
+		double LoadExp = DataManager.Instance.gameData.playerExp;
 		
-		int_lv = LV_Manager.instance.lv_Cal (LoadInt);	
+		int_lv = LV_Manager.instance.lv_Cal (LoadExp);	
 		
 		float expbar_float = 0;
 		
@@ -30,13 +30,13 @@ public class PlayerInfor1 : MonoBehaviour {
 		// 0.25 and "(150/600)". At 30 or above the bar is empty and shows "(MAX LV)".
 		if (int_lv < 30) 
 		{
-			double now_exp_int = LV_Manager.instance.now_max_exp_cal (int_lv);
+			double now_max_exp = LV_Manager.instance.now_max_exp_cal (int_lv);
 			
-			double get_exp_int = LV_Manager.instance.now_exp_cal (LoadInt, int_lv);
+			double now_exp = LV_Manager.instance.now_exp_cal (LoadExp, int_lv);
 			
-			expbar_float = (float)((float)get_exp_int / (float)now_exp_int);
+			expbar_float = (float)now_exp / (float)now_max_exp;
 			
-			PlayerExp.text = "(" + get_exp_int + "/" + now_exp_int + ")";
+			PlayerExp.text = "(" + now_exp + "/" + now_max_exp + ")";
 		}
 		else
 		{

@@ -20,7 +20,7 @@ public class TimeManger_ : MonoBehaviour
 	/// </summary>
 	public void StartTimeCheck()
 	{
-		this.Streaming_Time_Float = (float)Singleton<DataManager>.Instance.gameData.Infor_PlayTime;
+		this.Streaming_Time_Float = Singleton<DataManager>.Instance.gameData.Infor_PlayTime;
 		this.Streaming_Time = true;
 	}
 
