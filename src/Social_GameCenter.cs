@@ -5,7 +5,4 @@ using UnityEngine;
 /// </summary>
 public class Social_GameCenter : MonoBehaviour
 {
-	public Social_GameCenter()
-	{
-	}
 }

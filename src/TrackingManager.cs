@@ -1,6 +1,5 @@
 using UnityEngine;
 using IgaworksUnityAOS;
-using System.Runtime.CompilerServices;
 
 
 public class TrackingManager : MonoBehaviour
